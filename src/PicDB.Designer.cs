@@ -4,15 +4,15 @@ namespace PicDB {
         
         private System.ComponentModel.IContainer components;
         
-        private int dimension;
+        private int dimension = 100;
         private int indexOfImage;
-        private int spacing;
+        private int spacing = 80;
         private System.Windows.Forms.Panel pnlPictures;
         private System.Data.DataSet dataset;
         private System.Data.DataColumnCollection dataColumn;
         private System.Windows.Forms.BindingSource bindingSource;
-        private int iconHeight;
-        private int iconWidth;
+        private int iconHeight = 120;
+        private int iconWidth = 80;
         private int ControlColumn;
         private System.Windows.Forms.ToolTip toolTipImage;
         private System.Windows.Forms.Panel pnToolBar;
@@ -679,20 +679,22 @@ namespace PicDB {
                     pic.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
                     //undisplay previous index
-                    pic = ((exPictureBox)(this.exImages[this.indexOfImage]));
-                    pic.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+                    if (this.indexOfImage < this.exImages.Count) {
+                        pic = ((exPictureBox)(this.exImages[this.indexOfImage]));
+                        pic.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+                    }
                 }
 
                 //Last
                 if ((e.Button == this.toolBar.Buttons[3]) && this.indexOfImage != this.exImages.Count) {
                     //display last picture first
                     pic = ((exPictureBox)(this.exImages[this.exImages.Count - 1]));
+                    this.picSelected = ((exPictureBox)(pic));
                     pic.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
                     //undisplay previous index
                     if (this.indexOfImage >= 1) {
                         pic = ((exPictureBox)(this.exImages[this.indexOfImage - 1]));
-                        this.picSelected = ((exPictureBox)(pic));
                         pic.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
                     }
 
@@ -702,12 +704,12 @@ namespace PicDB {
                 if ((e.Button == this.toolBar.Buttons[2]) && this.exImages.Count > 0) {
                     //display first picture
                     exPictureBox pic1 = ((exPictureBox)(this.exImages[0]));
+                    this.picSelected = ((exPictureBox)(pic1));
                     pic1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
                     //undisplay previous index
                     if (this.indexOfImage > 1) {
                         exPictureBox pic2 = ((exPictureBox)(this.exImages[this.indexOfImage - 1]));
-                        this.picSelected = ((exPictureBox)(pic2));
                         pic2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
                     }
 
