@@ -291,8 +291,8 @@ namespace PicDB {
                             if (this.PicFieldName != "") {
                                 byte[] bytes = ((byte[])(this.dataset.Tables[0].Rows[i][this.PicFieldName]));
                                 System.IO.MemoryStream stream = new System.IO.MemoryStream(bytes, 0, bytes.Length);
+                                //the stream stays open for the image's lifetime, as GDI+ reads it lazily
                                 image = System.Drawing.Image.FromStream(stream);
-                                stream.Dispose();
 
                                 if (this.PicTitleFieldName != "") {
                                     this.imageTitle = this.dataset.Tables[0].Rows[i][this.PicTitleFieldName].ToString();
@@ -315,7 +315,6 @@ namespace PicDB {
                     }
                     while (!(i > cnt - 1));
                 }
-                this.exImages.Clear();
             } finally {
                 System.Threading.Monitor.Exit(syncImgAll);
             }
@@ -337,10 +336,14 @@ namespace PicDB {
             //Anyimages
             this.pnlPictures.SuspendLayout();
             //Dispose of the old display
-            foreach (System.Windows.Forms.PictureBox pb in this.pnlPictures.Controls) {
+            foreach (System.Windows.Forms.PictureBox pb in new System.Collections.ArrayList(this.pnlPictures.Controls)) {
+                if (pb.Image != null) {
+                    pb.Image.Dispose();
+                }
                 pb.Dispose();
             }
             this.pnlPictures.Controls.Clear();
+            this.exImages.Clear();
 
             //Set some vars for location and dimensioning
             int top = this.border;
@@ -398,6 +401,10 @@ namespace PicDB {
                         top = top + this.IconHeight + this.spacing;
                     }
                 }
+                //a table that shrank keeps the selection on its last picture
+                if (this.indexOfImage > this.exImages.Count) {
+                    this.indexOfImage = this.exImages.Count;
+                }
                 //display the last picture
                 if (this.indexOfImage > 0) {
                     exPictureBox pic2 = new exPictureBox();
@@ -447,7 +454,7 @@ namespace PicDB {
                 if (this.pos < this.Height) {
                     this.pos = this.pos + 10;
                 }
-                this.pnlPictures.VerticalScroll.Value = this.pos;
+                this.pnlPictures.VerticalScroll.Value = System.Math.Min(this.pos, this.pnlPictures.VerticalScroll.Maximum);
             } else {
                 this.pos = this.pos - 10;
                 if (this.pos < 0) {

@@ -104,6 +104,14 @@ namespace PicDB.Tests {
             Xunit.Assert.Equal(new System.Drawing.Point(151, 5), this.Thumbnail(1).Location);
             Xunit.Assert.Equal(new System.Drawing.Point(5, 205), this.Thumbnail(2).Location);
 
+            //a reload disposes every old thumbnail with its scaled picture
+            System.Windows.Forms.PictureBox old = this.Thumbnail(1);
+            System.Drawing.Image oldImage = old.Image;
+            this.picDB.Invalidate();
+            this.WaitFor(() => this.Thumbnails.Count == 3 && this.Thumbnail(1) != old, 10000);
+            Xunit.Assert.True(old.IsDisposed);
+            Xunit.Assert.Throws<System.ArgumentException>(() => oldImage.Width);
+
             this.picDB.PicFieldName = "";
             this.picDB.Invalidate();
             this.WaitFor(() => this.Thumbnails.Count == 0, 10000);
@@ -197,16 +205,36 @@ namespace PicDB.Tests {
             press(first);
             Raise(this.Thumbnail(2), "OnClick", System.EventArgs.Empty);
             Xunit.Assert.Equal(2, this.Selected());
+
+            //a button pressed while a reload runs moves among the pictures shown
+            this.picDB.Refresh();
+            System.Threading.Thread.Sleep(200);
+            press(first);
+            this.WaitFor(() => false, 300);
+            Xunit.Assert.Equal(0, this.Selected());
+
+            //a table that shrank keeps the selection on its last picture
+            press(last);
+            this.picDB.Invalidate();
+            this.Show(Pictures[0], Pictures[1]);
+            Xunit.Assert.Equal(1, this.Selected());
         }
 
         [Xunit.Fact]
         public void MouseWheelScrollsThePictures() {
+            this.form.ClientSize = new System.Drawing.Size(400, 540);
             this.Show(Pictures[0], Pictures[0], Pictures[0], Pictures[0], Pictures[0], Pictures[0]);
 
             Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, -120));
             Xunit.Assert.Equal(-5, this.Thumbnail(0).Top);
             Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, 120));
             Xunit.Assert.Equal(5, this.Thumbnail(0).Top);
+
+            //down to the end of the scroll range, and no further
+            for (int i = 0; i < 60; i++) {
+                Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, -120));
+            }
+            Xunit.Assert.Equal(5 - ((System.Windows.Forms.Panel)this.picDB.Controls["pnlPictures"]).VerticalScroll.Maximum, this.Thumbnail(0).Top);
         }
 
         [Xunit.Fact]
