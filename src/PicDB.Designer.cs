@@ -18,10 +18,10 @@ namespace PicDB {
         private System.Windows.Forms.Panel pnToolBar;
         private System.Windows.Forms.ToolBar toolBar;
         private System.Windows.Forms.ImageList imgList;
-        private System.Windows.Forms.ToolBarButton tbntNext;
         private System.Windows.Forms.ToolBarButton tbntPrior;
-        private System.Windows.Forms.ToolBarButton tbntLast;
+        private System.Windows.Forms.ToolBarButton tbntNext;
         private System.Windows.Forms.ToolBarButton tbntFirst;
+        private System.Windows.Forms.ToolBarButton tbntLast;
         private System.Windows.Forms.OpenFileDialog openFileDialog;
 
         //add events
@@ -488,10 +488,10 @@ namespace PicDB {
             this.pnlPictures = new System.Windows.Forms.Panel();
             this.pnToolBar = new System.Windows.Forms.Panel();
             this.toolBar = new System.Windows.Forms.ToolBar();
-            this.tbntNext = new System.Windows.Forms.ToolBarButton();
             this.tbntPrior = new System.Windows.Forms.ToolBarButton();
-            this.tbntLast = new System.Windows.Forms.ToolBarButton();
+            this.tbntNext = new System.Windows.Forms.ToolBarButton();
             this.tbntFirst = new System.Windows.Forms.ToolBarButton();
+            this.tbntLast = new System.Windows.Forms.ToolBarButton();
             this.imgList = new System.Windows.Forms.ImageList(this.components);
             this.toolTipImage = new System.Windows.Forms.ToolTip(this.components);
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
@@ -523,10 +523,10 @@ namespace PicDB {
             this.toolBar.Appearance = System.Windows.Forms.ToolBarAppearance.Flat;
             this.toolBar.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.toolBar.Buttons.AddRange(new System.Windows.Forms.ToolBarButton[] {
-            this.tbntNext,
             this.tbntPrior,
-            this.tbntLast,
-            this.tbntFirst});
+            this.tbntNext,
+            this.tbntFirst,
+            this.tbntLast});
             this.toolBar.ButtonSize = new System.Drawing.Size(16, 16);
             this.toolBar.Dock = System.Windows.Forms.DockStyle.Fill;
             this.toolBar.DropDownArrows = true;
@@ -538,25 +538,25 @@ namespace PicDB {
             this.toolBar.TabIndex = 0;
             this.toolBar.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar_ButtonClick);
             // 
-            // tbntNext
-            // 
-            this.tbntNext.ImageIndex = 0;
-            this.tbntNext.Name = "tbntNext";
-            // 
             // tbntPrior
             // 
-            this.tbntPrior.ImageIndex = 1;
+            this.tbntPrior.ImageIndex = 0;
             this.tbntPrior.Name = "tbntPrior";
             // 
-            // tbntLast
+            // tbntNext
             // 
-            this.tbntLast.ImageIndex = 2;
-            this.tbntLast.Name = "tbntLast";
+            this.tbntNext.ImageIndex = 1;
+            this.tbntNext.Name = "tbntNext";
             // 
             // tbntFirst
             // 
-            this.tbntFirst.ImageIndex = 3;
+            this.tbntFirst.ImageIndex = 2;
             this.tbntFirst.Name = "tbntFirst";
+            // 
+            // tbntLast
+            // 
+            this.tbntLast.ImageIndex = 3;
+            this.tbntLast.Name = "tbntLast";
             // 
             // imgList
             // 
