@@ -407,10 +407,9 @@ namespace PicDB {
                 }
                 //display the last picture
                 if (this.indexOfImage > 0) {
-                    exPictureBox pic2 = new exPictureBox();
                     //set current image on click to red border
-                    pic2 = ((exPictureBox)(this.exImages[this.indexOfImage - 1]));
-                    this.picSelected = ((exPictureBox)(pic2));
+                    exPictureBox pic2 = ((exPictureBox)(this.exImages[this.indexOfImage - 1]));
+                    this.picSelected = pic2;
                     pic2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
                 }
             } finally {
@@ -651,7 +650,7 @@ namespace PicDB {
 
         //handle toolbar events
         private void toolBar_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e) {
-            exPictureBox pic = new exPictureBox();
+            exPictureBox pic;
 
             if (this.DataSet != null) {
                 //Next
@@ -659,7 +658,7 @@ namespace PicDB {
                     //display indexOfImage
                     if (this.indexOfImage >= 0 && this.indexOfImage < this.exImages.Count) {
                         pic = ((exPictureBox)(this.exImages[this.indexOfImage]));
-                        this.picSelected = ((exPictureBox)(pic));
+                        this.picSelected = pic;
                         pic.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
                     }
 
@@ -682,7 +681,7 @@ namespace PicDB {
                     }
                     //display indexOfImage
                     pic = ((exPictureBox)(this.exImages[this.indexOfImage - 1]));
-                    this.picSelected = ((exPictureBox)(pic));
+                    this.picSelected = pic;
                     pic.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
                     //undisplay previous index
@@ -696,7 +695,7 @@ namespace PicDB {
                 if ((e.Button == this.toolBar.Buttons[3]) && this.indexOfImage != this.exImages.Count) {
                     //display last picture first
                     pic = ((exPictureBox)(this.exImages[this.exImages.Count - 1]));
-                    this.picSelected = ((exPictureBox)(pic));
+                    this.picSelected = pic;
                     pic.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
                     //undisplay previous index
@@ -711,7 +710,7 @@ namespace PicDB {
                 if ((e.Button == this.toolBar.Buttons[2]) && this.exImages.Count > 0) {
                     //display first picture
                     exPictureBox pic1 = ((exPictureBox)(this.exImages[0]));
-                    this.picSelected = ((exPictureBox)(pic1));
+                    this.picSelected = pic1;
                     pic1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
 
                     //undisplay previous index
