@@ -272,9 +272,7 @@ namespace PicDB {
         }
 
         private void GetImagesDB() {
-            System.Collections.ArrayList syncImgAll = this.images;
-            System.Threading.Monitor.Enter(syncImgAll);
-            try {
+            lock (this.images) {
                 int i = 0;
                 System.Drawing.Image image;
                 this.images.Clear();
@@ -315,11 +313,8 @@ namespace PicDB {
                     }
                     while (!(i > cnt - 1));
                 }
-            } finally {
-                System.Threading.Monitor.Exit(syncImgAll);
             }
-            System.Windows.Forms.MethodInvoker updateMethod = new System.Windows.Forms.MethodInvoker(this.UpdateDisplay);
-            this.pnlPictures.Invoke(updateMethod);
+            this.pnlPictures.Invoke(new System.Windows.Forms.MethodInvoker(this.UpdateDisplay));
         }
 
         private void GetImages() {
@@ -357,9 +352,7 @@ namespace PicDB {
             int imgRows = 0;
 
             //Make a picturebox for each image
-            System.Collections.ArrayList syncImgAllObj = this.images;
-            System.Threading.Monitor.Enter(syncImgAllObj);
-            try {
+            lock (this.images) {
                 foreach (NamedImage img in this.images) {
                     exPictureBox pic = new exPictureBox();
                     this.ControlColumn = ((int)(System.Math.Floor(((double)((this.Width) / (this.IconWidth + 10))))));
@@ -412,8 +405,6 @@ namespace PicDB {
                     this.picSelected = pic2;
                     pic2.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
                 }
-            } finally {
-                System.Threading.Monitor.Exit(syncImgAllObj);
             }
 
             this.pnlPictures.ResumeLayout();
