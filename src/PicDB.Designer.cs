@@ -346,7 +346,7 @@ namespace PicDB {
             int newWidth = 0;
             int newHeight = 0;
             double scale = 0;
-            double yscale = 0;
+            double xscale = 0;
 
 
             int imgRows = 0;
@@ -360,9 +360,9 @@ namespace PicDB {
                     //enforce aspect ratio and new size
                     if (img.Image != null) {
                         scale = System.Math.Round(((double)(this.IconHeight) / (double)img.Image.Height), 3);
-                        yscale = System.Math.Round(((double)(this.IconWidth) / (double)img.Image.Width), 3);
-                        if (scale >= yscale) {
-                            scale = yscale;
+                        xscale = System.Math.Round(((double)(this.IconWidth) / (double)img.Image.Width), 3);
+                        if (scale >= xscale) {
+                            scale = xscale;
                         }
                         newWidth = ((int)(System.Math.Ceiling((img.Image.Width * scale))));
                         newHeight = ((int)(System.Math.Ceiling((img.Image.Height * scale))));
