@@ -224,15 +224,16 @@ namespace PicDB.Tests {
         public void MouseWheelScrollsThePictures() {
             this.form.ClientSize = new System.Drawing.Size(400, 540);
             this.Show(Pictures[0], Pictures[0], Pictures[0], Pictures[0], Pictures[0], Pictures[0]);
+            System.Action<int> wheel = (delta) => Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, delta));
 
-            Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, -120));
+            wheel(-120);
             Xunit.Assert.Equal(-5, this.Thumbnail(0).Top);
-            Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, 120));
+            wheel(120);
             Xunit.Assert.Equal(5, this.Thumbnail(0).Top);
 
             //down to the end of the scroll range, and no further
             for (int i = 0; i < 60; i++) {
-                Raise(this.picDB, "OnMouseWheel", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 0, 0, -120));
+                wheel(-120);
             }
             Xunit.Assert.Equal(5 - ((System.Windows.Forms.Panel)this.picDB.Controls["pnlPictures"]).VerticalScroll.Maximum, this.Thumbnail(0).Top);
         }
